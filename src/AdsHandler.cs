@@ -35,9 +35,8 @@ public class AdsHandler : MonoBehaviour {
     {
         if (instance == null)
         {
-            // This builds the component with new instead of AddComponent, so the object returned
-            // is not attached to any GameObject and Start never runs on it. Its serialized IDs
-            // stay empty unless they are set in code.
+            // Until the AdsHandler in the scene starts and takes this place, a bare one is built
+            // with new: it is attached to no GameObject and its serialized IDs stay empty.
             instance  = new AdsHandler();
         }
         return AdsHandler.instance;
@@ -47,7 +46,7 @@ public class AdsHandler : MonoBehaviour {
     // Use this for initialization
     void Start () {
 
-        
+        instance = this;
         DontDestroyOnLoad(gameObject);
         // The event handlers are attached before initAdmob so that the first banner and
         // interstitial events are caught.

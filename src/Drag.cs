@@ -67,9 +67,7 @@ public class Drag : MonoBehaviour
         else
                 if (gameObject.name == "mb-3")
                 {
-                    // This branch reaches the same sprite by its name, "ind06", instead of through
-                    // the array.
-                    GameObject.Find("ind06").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
+                    FindObjectOfType<SceneOne>().ind[6].GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
                     FindObjectOfType<SceneOne>().ind[5].SetActive(false);
                     gameObject.GetComponent<tk2dSprite>().SortingOrder = 17;
                 }
@@ -104,7 +102,7 @@ public class Drag : MonoBehaviour
                         gameObject.transform.GetChild(0).GetComponent<tk2dSprite>().SortingOrder = 17;
                         gameObject.transform.GetChild(1).GetComponent<tk2dSprite>().SortingOrder = 17;
                     }
-                    else if (gameObject.name == "p-sandwich-1" || gameObject.name == "p-sandwich-2" || gameObject.name == "p-sanwich-3")
+                    else if (gameObject.name == "p-sandwich-1" || gameObject.name == "p-sandwich-2" || gameObject.name == "p-sandwich-3")
                     {
                         FindObjectOfType<SceneOne>().ind[6].SetActive(false);
                         FindObjectOfType<SceneOne>().ind[4].GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 1f);
@@ -370,7 +368,7 @@ public class Drag : MonoBehaviour
             gameObject.transform.GetChild(0).GetComponent<tk2dSprite>().SortingOrder = 5;
             gameObject.transform.GetChild(1).GetComponent<tk2dSprite>().SortingOrder = 5;
         }
-        if (gameObject.name == "p-sandwich-1" || gameObject.name == "p-sandwich-2" || gameObject.name == "p-sanwich-3")
+        if (gameObject.name == "p-sandwich-1" || gameObject.name == "p-sandwich-2" || gameObject.name == "p-sandwich-3")
         {
             gameObject.GetComponent<tk2dSprite>().SortingOrder = 4;
             gameObject.transform.GetChild(0).GetComponent<tk2dSprite>().SortingOrder = 5;

@@ -14,8 +14,8 @@ public class GamePlay : MonoBehaviour {
 	public void MyBanner ()
     {
 			
-		// All of these buttons go through AdsHandler.Instance, the instance created by that
-		// property, and not through the AdsHandler placed in the scene.
+		// All of these buttons go through AdsHandler.Instance, the AdsHandler placed in the scene,
+		// which becomes the instance when it starts.
 		AdsHandler.Instance.ShowBanner();
 
 			

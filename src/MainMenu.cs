@@ -31,6 +31,7 @@ public class MainMenu : MonoBehaviour {
 	void Update () {
         if (Input.GetKeyDown(KeyCode.Escape))
         {
+            Application.Quit();
         }
 	}
     private void Play()

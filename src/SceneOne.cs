@@ -329,7 +329,7 @@ public class SceneOne : MonoBehaviour
         else if (
                GameObject.Find("sandback-3").GetComponent<tk2dSprite>().color.a < 1 && GameObject.Find("sandc-3").GetComponent<tk2dSprite>().color.a == 0 && PlayerPrefs.GetInt(GameManager.Instance.sandwichOnPlat3) == 1)
         {
-            GameObject.Find("p-sandwich-2").AddComponent<Drag>();
+            GameObject.Find("p-sandwich-3").AddComponent<Drag>();
             GameObject.Find("sound_press").GetComponent<AudioSource>().Play();
             GameObject.Find("sandback-3").GetComponent<tk2dSprite>().color = new Color(
             1,
@@ -595,10 +595,24 @@ public class SceneOne : MonoBehaviour
     {
         Application.OpenURL("https://play.google.com/store/apps/details?id=com.oblera.happy.cafe.truck.quick.restaurant.fast.food.cooking.game");
     }
+    /// <summary>
+    /// Goes on to the level after this one when it is bought (saved as 1 by SelectionMenu); otherwise,
+    /// or after level5, to the level selection, where levels are bought.
+    /// </summary>
     void nextLevel()
     {
-
-
+        Time.timeScale = 1;
+        int next = int.Parse(GameManager.Instance.LevelName.Substring("level".Length)) + 1;
+        if (next <= 5 && PlayerPrefs.GetInt("level" + next) == 1)
+        {
+            GameManager.Instance.LevelName = "level" + next;
+            UnityEngine.SceneManagement.SceneManager.LoadScene("Scene1");
+        }
+        else
+        {
+            UnityEngine.SceneManagement.SceneManager.LoadScene("selection");
+        }
+        AdsHandler.Instance.ShowUnityAd();
     }
 
 
@@ -608,7 +622,7 @@ public class SceneOne : MonoBehaviour
 
         // The price is checked before any change. Below the price, nothing is bought and the
         // dialog is moved to y 15 anyway, which closes it.
-        if (PlayerPrefs.GetInt("coin") >= 500)
+        if (PlayerPrefs.GetInt(GameManager.Instance.coins) >= 500)
         {
             PlayerPrefs.SetInt(GameManager.Instance.coins, PlayerPrefs.GetInt(GameManager.Instance.coins) - 500);
             Lock[8].SetActive(false);
@@ -691,7 +705,7 @@ public class SceneOne : MonoBehaviour
 
         if (PlayerPrefs.GetInt(GameManager.Instance.coins) >= 500)
         {
-            PlayerPrefs.SetInt("coin", PlayerPrefs.GetInt(GameManager.Instance.coins) - 500);
+            PlayerPrefs.SetInt(GameManager.Instance.coins, PlayerPrefs.GetInt(GameManager.Instance.coins) - 500);
             PlayerPrefs.SetInt(GameManager.Instance.fryOnPlat2, 1);
             Lock[10].SetActive(false);
             GameObject.Find("d_fry2").transform.localPosition = new Vector2(0, 15);
@@ -1181,7 +1195,7 @@ public class SceneOne : MonoBehaviour
 
     void videoAds()
     {
-        // The reward callback adds 200 coins to the saved total whatever the result flag says.
+        // The reward callback adds 200 coins to the saved total only for a video watched through.
         // Reaching zero is only possible by spending, so this is the only way a player with no
         // coins gets new ones besides the coin pickups.
         AdsHandler.PlayUnityVideoAd((bool result) =>
@@ -1190,7 +1204,10 @@ public class SceneOne : MonoBehaviour
             // between the ad starting and the callback firing has already been deducted when the
             // 200 are added. Example: 700 saved, then a 500 unlock leaves 200, then the reward
             // makes 400.
-            PlayerPrefs.SetInt(GameManager.Instance.coins, PlayerPrefs.GetInt(GameManager.Instance.coins) + 200);
+            if (result)
+            {
+                PlayerPrefs.SetInt(GameManager.Instance.coins, PlayerPrefs.GetInt(GameManager.Instance.coins) + 200);
+            }
             print ("show unity + chatboost video ads");
         });
     }
@@ -1200,6 +1217,7 @@ public class SceneOne : MonoBehaviour
     /// </summary>
     void menu()
     {
+        Time.timeScale = 1;
         UnityEngine.SceneManagement.SceneManager.LoadScene("selection");
     }
 
