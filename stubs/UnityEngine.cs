@@ -25,7 +25,6 @@ namespace UnityEngine
     {
         public float x, y, z;
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-        public Vector3(float x, float y) : this(x, y, 0) { }
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
         public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0:0.##}, {1:0.##})", x, y);
@@ -63,7 +62,6 @@ namespace UnityEngine
         public static float timeScale { get; set; } = 1f;
         public static float time { get; internal set; }
         public static float unscaledTime { get; internal set; }
-        public static float deltaTime => Engine.Step * timeScale;
     }
 
     public static class Debug
@@ -174,7 +172,6 @@ namespace UnityEngine
         public Transform transform { get; }
         public GameObject gameObject => this;
         public string tag { get; set; } = "Untagged";
-        public bool activeSelf => active;
         public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
         public void SetActive(bool value) => active = value;
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
@@ -195,7 +192,6 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
-        public string tag => gameObject.tag;
         public T GetComponent<T>() => gameObject.GetComponent<T>();
         internal Component CopyTo(GameObject target)
         {
@@ -204,11 +200,6 @@ namespace UnityEngine
             if (copy is MonoBehaviour behaviour) behaviour.started = false;
             return copy;
         }
-    }
-
-    public class Behaviour : Component
-    {
-        public bool enabled { get; set; } = true;
     }
 
     public class Transform : Component
@@ -253,7 +244,7 @@ namespace UnityEngine
     }
 
     /// <summary>A clip is taken to last one second unless the source loops.</summary>
-    public class AudioSource : Behaviour
+    public class AudioSource : Component
     {
         public bool loop;
         float startedAt = float.NegativeInfinity;
@@ -269,21 +260,21 @@ namespace UnityEngine
         public void Stop() => startedAt = float.NegativeInfinity;
     }
 
+    /// <summary>Particles are not drawn here.</summary>
     public class ParticleSystem : Component
     {
-        public bool isPlaying { get; private set; }
-        public void Play() => isPlaying = true;
-        public void Stop() => isPlaying = false;
+        public void Play() { }
+        public void Stop() { }
     }
 
-    public class Camera : Behaviour
+    public class Camera : Component
     {
         public static Camera main { get; } = new Camera();
         /// <summary>Screen and world map one to one.</summary>
         public Vector3 ScreenToWorldPoint(Vector3 position) => position;
     }
 
-    public class MonoBehaviour : Behaviour
+    public class MonoBehaviour : Component
     {
         internal bool started;
 

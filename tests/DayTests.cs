@@ -14,8 +14,8 @@ public class DayTests : GameTest
         var hint = Obj("ind0").transform.position.y;
         Do("wait 3.2");
         Assert.Equal(("700", "2"), (Text("textcoin"), Text("textTime")));
-        Assert.False(Obj("lock-0").activeSelf);
-        Assert.True(Obj("lock-1").activeSelf);
+        Assert.False(Obj("lock-0").activeInHierarchy);
+        Assert.True(Obj("lock-1").activeInHierarchy);
         Assert.NotEqual(hint, Obj("ind0").transform.position.y);
     }
 
@@ -132,7 +132,7 @@ public class DayTests : GameTest
         Do("send SceneOne dg3");
         Assert.Equal(0f, Y("d_grill3"));
         Do("send SceneOne p_meatball_3", "send SceneOne dg3");
-        Assert.Equal((1000, 1, false, 15f), (Coins, PlayerPrefs.GetInt("meatBallOnGrill3"), Obj("lock-5").activeSelf, Y("d_grill3")));
+        Assert.Equal((1000, 1, false, 15f), (Coins, PlayerPrefs.GetInt("meatBallOnGrill3"), Obj("lock-5").activeInHierarchy, Y("d_grill3")));
         Do("send SceneOne ds2", "send SceneOne cs2");
         Assert.Equal(10f, Y("d_sand2"));
         Do("send SceneOne p_sandwich_2", "send SceneOne p_fry_2");
@@ -147,7 +147,7 @@ public class DayTests : GameTest
         Do("send SceneOne dd2", "send SceneOne glass_2", "send SceneOne p_sandwich_3", "send SceneOne cup_2");
         Assert.Equal((900, 0, 0, 0), (Coins, PlayerPrefs.GetInt("glass2"), PlayerPrefs.GetInt("sandwichOnPlat3"), PlayerPrefs.GetInt("cup2")));
         Assert.Equal(15f, Y("d_glass_2"));
-        Assert.True(Obj("lock-7").activeSelf);
+        Assert.True(Obj("lock-7").activeInHierarchy);
     }
 
     [Fact]

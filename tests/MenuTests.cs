@@ -25,10 +25,11 @@ public class MenuTests : GameTest
                                      "AdMob banner shown at the bottom", "Chartboost created, app ID chartboost-app-id", "Chartboost interstitial cached at Default",
                                      "Chartboost more apps cached at Default", "AdMob interstitial loaded", "Unity Ads initialized, game ID 1234567, test mode" })
             Assert.Contains(line, Out);
-        Do("send MainMenu Play", "send SelectionMenu home", "wait 1");
-        Assert.Equal(1, Count("sound bg-1 plays"));
+        Do("send MainMenu Play", "wait 1");
         Assert.True(Obj("bg-1").GetComponent<AudioSource>().isPlaying);
         Assert.NotNull(Object.FindObjectOfType<AdsHandler>());
+        Do("send SelectionMenu home", "wait 1");
+        Assert.Equal(1, Count("sound bg-1 plays"));
     }
 
     [Fact]
@@ -40,12 +41,17 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void PrivacyAndMore_ClickAndOpenTheirPages()
+    public void Privacy_ClicksAndOpensThePrivacyPage()
     {
-        Do("send MainMenu privacy", "send MainMenu more");
-        Assert.Equal(2, Count("sound btn-sound plays"));
-        Assert.Contains("opened http://studio.example/privacy-policy.html", Out);
-        Assert.Contains("opened https://play.google.com/store/apps/dev?id=DEVELOPER_ID", Out);
+        Do("send MainMenu privacy");
+        Assert.Equal("sound btn-sound plays\nopened http://studio.example/privacy-policy.html\n", Out.Substring(Out.IndexOf("sound btn-sound")));
+    }
+
+    [Fact]
+    public void More_ClicksAndOpensTheStorePage()
+    {
+        Do("send MainMenu more");
+        Assert.Equal("sound btn-sound plays\nopened https://play.google.com/store/apps/dev?id=DEVELOPER_ID\n", Out.Substring(Out.IndexOf("sound btn-sound")));
     }
 
     [Fact]
@@ -78,8 +84,8 @@ public class MenuTests : GameTest
         Do("send MainMenu Play", "wait 0.1");
         Assert.Equal("300", Text("s_textcoin"));
         Assert.Equal(10f, Y("pointer-2"));
-        Assert.False(Obj("pointer-3").activeSelf);
-        Assert.True(Obj("pointer-4").activeSelf);
+        Assert.False(Obj("pointer-3").activeInHierarchy);
+        Assert.True(Obj("pointer-4").activeInHierarchy);
     }
 
     [Fact]
@@ -129,7 +135,7 @@ public class MenuTests : GameTest
         Assert.Equal("200", Text("s_textcoin"));
         Assert.Equal(10f, Y("pointer-2"));
         Do("send SelectionMenu Level2", "wait 0.1");
-        Assert.False(Obj("lock-4").activeSelf);
+        Assert.False(Obj("lock-4").activeInHierarchy);
         File.Delete(file);
     }
 }
