@@ -45,10 +45,11 @@ public static class Host
                     break;
                 case "drag" when words.Length == 4:
                     var item = Find(words[1]);
+                    var to = new Vector3(Number(words[2]), Number(words[3]), 0);
                     Engine.Pointer = item.transform.position;
                     Engine.Press(item);
                     Engine.Frame();
-                    Engine.Pointer = new Vector3(Number(words[2]), Number(words[3]), 0);
+                    Engine.Pointer = to;
                     Engine.Frame();
                     Engine.Release();
                     Engine.Frame();
