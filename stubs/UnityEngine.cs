@@ -338,7 +338,7 @@ namespace UnityEngine
 
         public static void LoadNow(string scene)
         {
-            RequestLoad(Array.FindIndex(BuildList, s => string.Equals(s, scene, StringComparison.OrdinalIgnoreCase)));
+            SceneManagement.SceneManager.LoadScene(scene);
             if (pendingLoad >= 0) Load();
         }
 
