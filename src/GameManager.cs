@@ -13,7 +13,7 @@ public class GameManager
     /// </summary>
     public Vector2 ini_pos;
     public int orderLayer;
-    public string LevelName;
+    public string LevelName = "level1";
     public int coinEarned;
     public string hotDogOnPlat2 = "hotDogOnPlat2";
     public string hotDogOnPlat3 = "hotDogOnPlat3";

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -16,6 +17,8 @@ public abstract class GameTest : IDisposable
     {
         Console.SetOut(output);
         Engine.Reset();
+        // A new start: GameManager lives for the whole run, so each test gets a fresh one.
+        typeof(GameManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         Host.Start();
     }
 

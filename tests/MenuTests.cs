@@ -7,7 +7,6 @@ public class MenuTests : GameTest
     [Fact]
     public void EveryScene_LoadsAndRunsWithoutAnException()
     {
-        GameManager.Instance.LevelName = "level1";
         foreach (var scene in Scenes.BuildList)
         {
             Do("load " + scene, "wait 3");
@@ -115,8 +114,9 @@ public class MenuTests : GameTest
     {
         Do("send MainMenu Play", "send SelectionMenu home");
         Assert.Equal("MainMenu", Engine.SceneName);
-        Do("send MainMenu Play", "send SelectionMenu Play");
-        Assert.Equal("Scene1", Engine.SceneName);
+        Do("send MainMenu Play", "send SelectionMenu Play", "wait 5");
+        Assert.Equal(("Scene1", "1/5"), (Engine.SceneName, Text("textCustomer")));
+        Assert.DoesNotContain("Exception", Out);
         Do("load selection", "key Escape");
         Assert.Equal("MainMenu", Engine.SceneName);
     }
