@@ -443,9 +443,9 @@ namespace UnityEngine
         static IEnumerable<MonoBehaviour> Behaviours() =>
             Live().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>());
 
-        static void Message(GameObject target, string method)
+        static void Message(GameObject target, string method, params object[] args)
         {
-            foreach (var b in target.components.OfType<MonoBehaviour>().ToList()) Call(b, method);
+            foreach (var b in target.components.OfType<MonoBehaviour>().ToList()) Call(b, method, args);
         }
 
         /// <summary>Two enabled box colliders that have just come to overlap each get OnTriggerEnter(other).</summary>
@@ -461,8 +461,8 @@ namespace UnityEngine
                     if (Math.Abs(pa.x - pb.x) * 2 >= a.size.x + b.size.x || Math.Abs(pa.y - pb.y) * 2 >= a.size.y + b.size.y) continue;
                     now.Add((a, b));
                     if (touching.Contains((a, b))) continue;
-                    foreach (var s in a.gameObject.components.OfType<MonoBehaviour>().ToList()) Call(s, "OnTriggerEnter", b);
-                    foreach (var s in b.gameObject.components.OfType<MonoBehaviour>().ToList()) Call(s, "OnTriggerEnter", a);
+                    Message(a.gameObject, "OnTriggerEnter", b);
+                    Message(b.gameObject, "OnTriggerEnter", a);
                 }
             touching.Clear();
             touching.UnionWith(now);
