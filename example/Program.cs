@@ -54,9 +54,15 @@ public static class Host
                     Engine.Release();
                     Engine.Frame();
                     break;
-                case "key" when words.Length == 2:
-                    Engine.HoldKey(Enum.Parse<KeyCode>(words[1], true));
-                    Engine.Frame();
+                case "key" when words.Length == 2 || words.Length == 3:
+                    var key = Enum.Parse<KeyCode>(words[1], true);
+                    var frames = words.Length == 3 ? Math.Max(1, Math.Round(Number(words[2]) / Engine.Step)) : 1;
+                    Engine.ReleaseKeys();
+                    for (var i = 0; i < frames; i++)
+                    {
+                        Engine.HoldKey(key);
+                        Engine.Frame();
+                    }
                     break;
                 case "wait" when words.Length == 2:
                     Engine.Run(Number(words[1]));
@@ -76,7 +82,7 @@ public static class Host
                     Application.Quit();
                     break;
                 default:
-                    Console.WriteLine("error: commands are send OBJECT METHOD [NUMBER...], drag OBJECT X Y, key KEY, wait SECONDS, load SCENE, show [OBJECT], quit");
+                    Console.WriteLine("error: commands are send OBJECT METHOD [NUMBER...], drag OBJECT X Y, key KEY [SECONDS], wait SECONDS, load SCENE, show [OBJECT], quit");
                     break;
             }
         }

@@ -61,6 +61,9 @@ namespace DG.Tweening
                 return p => { var v = target.localScale; v.y = Tweener.Lerp(from, endValue, p); target.localScale = v; };
             });
 
+        /// <summary>Stops the tweens running on the target's object where they are.</summary>
+        public static int DOKill(this Component target) => Engine.RemoveTickers(target.gameObject);
+
         public static Tweener DOShakePosition(this Transform target, float duration, float strength, int vibrato, float randomness, bool snapping) =>
             new Tweener(target, duration, () => p => { });
     }

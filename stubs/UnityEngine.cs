@@ -43,6 +43,8 @@ namespace UnityEngine
 
     public enum KeyCode { Escape }
 
+    public enum RuntimePlatform { Android, IPhonePlayer }
+
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public class RequireComponent : Attribute
     {
@@ -79,7 +81,7 @@ namespace UnityEngine
     {
         public static Vector3 mousePosition => Engine.Pointer;
         public static bool GetKey(KeyCode key) => Engine.keys.Contains(key);
-        public static bool GetKeyDown(KeyCode key) => Engine.keys.Contains(key);
+        public static bool GetKeyDown(KeyCode key) => Engine.keys.Contains(key) && !Engine.keysBefore.Contains(key);
     }
 
     public static class Cursor
@@ -89,6 +91,8 @@ namespace UnityEngine
 
     public static class Application
     {
+        /// <summary>The game is built for Android here.</summary>
+        public static RuntimePlatform platform => RuntimePlatform.Android;
         public static int loadedLevel => Engine.loadedIndex;
         public static void LoadLevel(int index) => Engine.RequestLoad(index);
         public static void OpenURL(string url) => Console.WriteLine("opened " + url);
@@ -143,6 +147,14 @@ namespace UnityEngine
         {
             var go = target as GameObject ?? (target as Component)?.gameObject;
             if (go != null) go.kept = true;
+        }
+
+        /// <summary>Destroys a GameObject and its children at once (Unity waits for the end of the frame).</summary>
+        public static void Destroy(Object obj)
+        {
+            if (!(obj is GameObject go)) return;
+            go.destroyed = true;
+            foreach (var child in go.transform.children) Destroy(child.gameObject);
         }
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
@@ -305,7 +317,7 @@ namespace UnityEngine
         public static Vector3 Pointer;
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
-        internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
+        internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>(), keysBefore = new HashSet<KeyCode>();
         internal static readonly List<Repeat> invokes = new List<Repeat>();
         internal static int loadedIndex;
         static readonly List<Routine> routines = new List<Routine>();
@@ -327,7 +339,7 @@ namespace UnityEngine
         public static void Reset()
         {
             foreach (var g in objects) g.destroyed = true;
-            objects.Clear(); invokes.Clear(); routines.Clear(); tickers.Clear(); sends.Clear(); touching.Clear(); keys.Clear();
+            objects.Clear(); invokes.Clear(); routines.Clear(); tickers.Clear(); sends.Clear(); touching.Clear(); keys.Clear(); keysBefore.Clear();
             pressed = held = null; releasing = false; pendingLoad = -1; HasQuit = false;
             Time.timeScale = 1f;
             admob.Admob.instance = null;
@@ -364,6 +376,8 @@ namespace UnityEngine
         public static void Press(GameObject target) { pressed = target; releasing = false; }
         public static void Release() => releasing = true;
         public static void HoldKey(KeyCode key) => keys.Add(key);
+        /// <summary>Lets go of the keys held in the last frame, so that the next hold is a new press.</summary>
+        public static void ReleaseKeys() => keysBefore.Clear();
 
         /// <summary>A button press: the method runs on the object's scripts during the next frame. False if none has it.</summary>
         public static bool Send(GameObject target, string method, params float[] numbers)
@@ -436,6 +450,8 @@ namespace UnityEngine
                 if (t.owner.destroyed || !t.tick(Step * Time.timeScale)) tickers.Remove(t);
 
             Triggers();
+            keysBefore.Clear();
+            keysBefore.UnionWith(keys);
             keys.Clear();
             if (pendingLoad >= 0) Load();
         }
@@ -519,6 +535,7 @@ namespace UnityEngine
 
         /// <summary>A tween: called each frame with the scaled time step until it returns false or its object goes.</summary>
         internal static void AddTicker(GameObject owner, Func<float, bool> tick) => tickers.Add((owner, tick));
+        internal static int RemoveTickers(GameObject owner) => tickers.RemoveAll(t => t.owner == owner);
 
         internal static GameObject Clone(GameObject original)
         {
