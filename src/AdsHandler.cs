@@ -21,6 +21,7 @@ public class AdsHandler : MonoBehaviour {
     public bool bannerPositionTop;
     public bool TestMode;
 
+    bool iOS { get { return Application.platform == RuntimePlatform.IPhonePlayer; } }
 
     public delegate void Callback<T>(T value);
 
@@ -46,6 +47,12 @@ public class AdsHandler : MonoBehaviour {
     // Use this for initialization
     void Start () {
 
+        // A handler that is already kept from an earlier load of this scene stays the only one.
+        if (instance != null && instance != this)
+        {
+            Destroy(gameObject);
+            return;
+        }
         instance = this;
         DontDestroyOnLoad(gameObject);
         // The event handlers are attached before initAdmob so that the first banner and
@@ -59,8 +66,8 @@ public class AdsHandler : MonoBehaviour {
             ad.setForChildren(true);
             ad.setTesting(TestMode);
 
-        // Only the Android IDs are passed here. The iOS fields are never read in this file.
-        ad.initAdmob(BannerID, IntestitialID);
+        // The iOS IDs are passed on iOS, the Android IDs elsewhere.
+        ad.initAdmob(iOS ? BannerIDIOS : BannerID, iOS ? IntestitialIDIOS : IntestitialID);
 		ShowBanner();
         InitChartboost();
         // The Chartboost and AdMob interstitials are cached up front so that the first show call
@@ -74,7 +81,7 @@ public class AdsHandler : MonoBehaviour {
 
     void InitChartboost()
     {
-        ChartboostSDK.Chartboost.CreateWithAppId(ChartBoostAppIdAndroid, ChartBoostSignIdAndroid);
+        ChartboostSDK.Chartboost.CreateWithAppId(iOS ? ChartBoostAppIdIOS : ChartBoostAppIdAndroid, iOS ? ChartBoostSignIdIOS : ChartBoostSignIdAndroid);
     }
 
        public void ChartboostInit(){
@@ -121,7 +128,7 @@ public class AdsHandler : MonoBehaviour {
         {
             // Initialization is skipped on platforms Unity Ads does not support, so later IsReady
             // checks return false there.
-            Advertisement.Initialize(UnityAndroid, TestMode);
+            Advertisement.Initialize(iOS ? UnityIOS : UnityAndroid, TestMode);
 
         }
         

@@ -250,12 +250,14 @@ public class CharacterManager : MonoBehaviour {
 		print (" timer of customer green line " + timerForCharacter + " - customer invike time " + timerForCharacter + "-5");
 	}
 	/// <summary>
-	/// This refills the patience bar and restores the item alphas only for customers who are
-	/// off-screen, so a returning customer starts fresh. It runs every second from 5 s onward.
+	/// This stops the patience bar's tween, refills the bar and restores the item alphas only for
+	/// customers who are off-screen, so a returning customer starts fresh. It runs every second from
+	/// 5 s onward.
 	/// </summary>
 	void resetValues (){
 		for (int i = 1; i < 5; i ++) {
 			if (GameObject.Find ("character-" + i).transform.position.x < -6) {
+				GameObject.Find ("character-" + i).transform.GetChild (2).transform.GetChild (5).transform.DOKill ();
 				GameObject.Find ("character-" + i).transform.GetChild (2).transform.GetChild (5).transform.localScale = new Vector2 (1, 1);
 				GameObject.Find ("character-" + i).transform.GetChild (2).transform.GetChild (0).GetComponent <tk2dSprite> ().color = new Color (1, 1, 1, 1);
 				GameObject.Find ("character-" + i).transform.GetChild (2).transform.GetChild (1).GetComponent <tk2dSprite> ().color = new Color (1, 1, 1, 1);

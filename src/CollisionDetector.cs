@@ -226,12 +226,12 @@ public class CollisionDetector : MonoBehaviour
                         }
                     }
                 }
-                else if (gameObject.transform.GetChild(0).GetComponent<tk2dSprite>().CurrentSprite.name == "sandwich_complete")//work for sand witch
+                else if (gameObject.transform.GetChild(0).GetComponent<tk2dSprite>().CurrentSprite.name == "sandwich_complete" && gameObject.transform.GetChild(0).GetComponent<tk2dSprite>().color.a > 0)//work for sand witch
                 {
 
                     // Reached only for a HotDog-tagged partner whose name matches no fry pane. The
-                    // test uses the sprite name, not alpha, so a hidden sandwich_complete sprite
-                    // still matches. This log needs an object named c-order in the scene. The
+                    // test needs the sandwich_complete sprite shown, so a hidden one does not
+                    // match. This log needs an object named c-order in the scene. The
                     // branch hides the partner's child 1 / child 0 and this item's finished
                     // sprite.
                     print(GameObject.Find("c-order").transform.GetChild(0).GetComponent<tk2dSprite>().CurrentSprite.name+"ff");

@@ -12,9 +12,9 @@ public class SceneFive : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
-            // GetKey fires every held frame; loads the previous build-index scene.
+            // GetKeyDown fires once per press; loads the previous build-index scene.
             Application.LoadLevel(Application.loadedLevel - 1);
         }
     }

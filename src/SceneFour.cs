@@ -9,9 +9,9 @@ public class SceneFour : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
-            // Held key repeats each frame; goes to the previous build-order scene.
+            // Once per press; goes to the previous build-order scene.
             Application.LoadLevel(Application.loadedLevel - 1);
         }
     }

@@ -91,9 +91,8 @@ public class SceneOne : MonoBehaviour
         // total shows up within one frame, even without setting the text itself.
         GameObject.Find("textcoin").GetComponent<tk2dTextMesh>().text =PlayerPrefs.GetInt(GameManager.Instance.coins).ToString();
         GameObject.Find("d-textcoin").GetComponent<tk2dTextMesh>().text =PlayerPrefs.GetInt(GameManager.Instance.coins).ToString();
-        // GetKey is true on every frame the key is held, so this can run on more than one frame
-        // before the scene changes.
-        if (Input.GetKey(KeyCode.Escape))
+        // GetKeyDown is true only on the frame the key goes down, so a held key goes back once.
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
 
             // This goes to the build index one below the current scene, so this scene must not be
@@ -127,7 +126,7 @@ public class SceneOne : MonoBehaviour
             ind[1].GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 1);
         }
         else if (
-        GameObject.Find("mb-2").GetComponent<tk2dSprite>().color.a == 0)
+        GameObject.Find("mb-2").GetComponent<tk2dSprite>().color.a == 0 && PlayerPrefs.GetInt(GameManager.Instance.meatBallOnGrill2) == 1)
         {
             if (PlayerPrefs.GetInt(GameManager.Instance.meatBallOnGrill2) == 1)
             {

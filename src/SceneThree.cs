@@ -8,7 +8,7 @@ public class SceneThree : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         // Escape is the Android back key; this loads the scene one build index lower.
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             Application.LoadLevel(Application.loadedLevel - 1);
         }

@@ -43,17 +43,17 @@ public class DayTests : GameTest
     [Fact]
     public void Cooking_FillsTheFirstFreeOwnedSlotAndIsReadyAfterAbout3_5Seconds()
     {
-        PlayerPrefs.SetInt("meatBallOnGrill2", 1);
+        PlayerPrefs.SetInt("meatBallOnGrill3", 1);
         StartLevel1();
         Do("send SceneOne MeatBallOnGrill", "send SceneOne MeatBallOnGrill", "send SceneOne MeatBallOnGrill", "send SceneOne SauseInPane", "send SceneOne SauseInPane");
-        Assert.Equal((1f, 1f, 0f), (Alpha("mb-1"), Alpha("mb-2"), Alpha("mb-3")));
+        Assert.Equal((1f, 0f, 1f), (Alpha("mb-1"), Alpha("mb-2"), Alpha("mb-3")));
         Assert.Equal((1f, 0f), (Alpha("cp-1"), Alpha("cp-2")));
         var grill = Obj("mb-1").transform.position;
         Do("wait 3", "drag mb-1 6 3");
         Assert.Equal(grill, Obj("mb-1").transform.position);
         Do("wait 0.5");
         Assert.True(Obj("mb-1").GetComponent<BoxCollider>().enabled);
-        Assert.False(Obj("mb-3").GetComponent<BoxCollider>().enabled);
+        Assert.False(Obj("mb-2").GetComponent<BoxCollider>().enabled);
     }
 
     [Fact]
@@ -119,6 +119,8 @@ public class DayTests : GameTest
         Do("wait 4.5");
         Assert.Equal(-7f, Obj("character-" + c).transform.position.x);
         Assert.Equal(1f, Alpha("coin-" + c));
+        Do("wait 2");
+        Assert.Equal(1f, Obj("patience-" + c).transform.localScale.y);
         Do("send SceneOne coin_" + c, "send SceneOne coin_" + c);
         Assert.Equal(150, Coins);
         Assert.Equal("150", Text("textcoin"));
@@ -161,6 +163,9 @@ public class DayTests : GameTest
         Assert.NotNull(Obj("p-sandwich-3").GetComponent<Drag>());
         Assert.Equal(1f, Alpha("sandc-3"));
         Assert.Equal(4, Sprite("p-sandwich-3").SortingOrder);
+        Engine.Press(Obj("p-sandwich-3"));
+        Engine.Frame();
+        Assert.Equal((16, 17), (Sprite("p-sandwich-3").SortingOrder, Sprite("sandc-3").SortingOrder));
     }
 
     [Fact]

@@ -17,8 +17,9 @@ public abstract class GameTest : IDisposable
     {
         Console.SetOut(output);
         Engine.Reset();
-        // A new start: GameManager lives for the whole run, so each test gets a fresh one.
-        typeof(GameManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        // A new start: these instances live for the whole run, so each test gets fresh ones.
+        foreach (var type in new[] { typeof(GameManager), typeof(AdsHandler), typeof(BgSoundScript) })
+            type.GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         Host.Start();
     }
 

@@ -27,8 +27,11 @@ public class MenuTests : GameTest
         Do("send MainMenu Play", "wait 1");
         Assert.True(Obj("bg-1").GetComponent<AudioSource>().isPlaying);
         Assert.NotNull(Object.FindObjectOfType<AdsHandler>());
-        Do("send SelectionMenu home", "wait 1");
+        Do("send SelectionMenu home", "wait 1", "send GamePlay MyInteristial");
         Assert.Equal(1, Count("sound bg-1 plays"));
+        Assert.Single(Engine.Live(), g => g.name == "bg-1");
+        Assert.Single(Engine.Live(), g => g.name == "AdsHandler");
+        Assert.Equal(2, Count("AdMob interstitial loaded"));
     }
 
     [Fact]

@@ -13,7 +13,7 @@ public class OtherSceneTests : GameTest
         Assert.Equal(10f, Y("RateUSDailouge"));
         Do("wait 0.3");
         Assert.Equal(0f, Y("RateUSDailouge"));
-        Do("key Escape");
+        Do("key Escape 0.5");
         Assert.Equal("Scene5", Engine.SceneName);
     }
 
@@ -31,11 +31,11 @@ public class OtherSceneTests : GameTest
     }
 
     [Fact]
-    public void Scenes2To5_EscapeGoesToThePreviousScene()
+    public void Scenes2To5_EscapeGoesToThePreviousSceneOnceWhileHeld()
     {
         foreach (var n in new[] { 2, 3, 4, 5 })
         {
-            Do("load Scene" + n, "key Escape");
+            Do("load Scene" + n, "key Escape 0.5");
             Assert.Equal(Scenes.BuildList[n], Engine.SceneName);
         }
     }
