@@ -128,15 +128,12 @@ public class SceneOne : MonoBehaviour
         else if (
         GameObject.Find("mb-2").GetComponent<tk2dSprite>().color.a == 0 && PlayerPrefs.GetInt(GameManager.Instance.meatBallOnGrill2) == 1)
         {
-            if (PlayerPrefs.GetInt(GameManager.Instance.meatBallOnGrill2) == 1)
-            {
-                GameObject.Find("sound_press").GetComponent<AudioSource>().Play();
-                GameObject.Find("mb-2").GetComponent<tk2dSprite>().color = new Color(
-                1,
-                1, 1, 1);
+            GameObject.Find("sound_press").GetComponent<AudioSource>().Play();
+            GameObject.Find("mb-2").GetComponent<tk2dSprite>().color = new Color(
+            1,
+            1, 1, 1);
 
-                StartCoroutine(wait_MeatBallOnGrill("mb-2"));
-            }
+            StartCoroutine(wait_MeatBallOnGrill("mb-2"));
         }
 
         else if (
