@@ -11,9 +11,9 @@ public class SceneOne : MonoBehaviour
     /// </summary>
     private int _coins;
     /// <summary>
-    /// Despite the name, this counts up from 0 in one-second steps, showing seconds of play.
+    /// Seconds of play, counted up from 0 in one-second steps.
     /// </summary>
-    int timeRemaining;
+    int timeElapsed;
     /// <summary>
     /// The index meaning comes from the methods below: 0–1 sauce panes 2–3, 2–3 fry panes 2–3, 4–5
     /// grills 2–3, 6 cup 2, 7 glass 2, 8–9 sandwich plates 2–3, 10–11 fry plates 2–3, 12–13 hot-dog
@@ -50,23 +50,23 @@ public class SceneOne : MonoBehaviour
         // field's default, which is also 0.
         if (GameManager.Instance.LevelName == "level2")
         {
-            timeRemaining = 0;
+            timeElapsed = 0;
         }
         if (GameManager.Instance.LevelName == "level1")
         {
-            timeRemaining = 0;
+            timeElapsed = 0;
         }
         if (GameManager.Instance.LevelName == "level3")
         {
-            timeRemaining = 0;
+            timeElapsed = 0;
         }
         if (GameManager.Instance.LevelName == "level4")
         {
-            timeRemaining = 0;
+            timeElapsed = 0;
         }
 		if (GameManager.Instance.LevelName == "level5")
         {
-            timeRemaining = 0;
+            timeElapsed = 0;
         }
         // SetValue must run before the scene is used, so that the locks for stations bought in
         // earlier sessions are already hidden.
@@ -75,7 +75,7 @@ public class SceneOne : MonoBehaviour
     PlayerPrefs.GetInt(GameManager.Instance.coins).ToString();
         // The first tick comes 2 s after Start, then one every second. The first value shown is
         // therefore 1 at the 2 s mark.
-        InvokeRepeating("TimeRemain", 2, 1);
+        InvokeRepeating("CountTime", 2, 1);
        print ("prefcoin  " + PlayerPrefs.GetInt(GameManager.Instance.coins));
        
 
@@ -559,10 +559,10 @@ public class SceneOne : MonoBehaviour
     /// <summary>
     /// This is called by name through InvokeRepeating, so renaming it silently stops the clock.
     /// </summary>
-    void TimeRemain()
+    void CountTime()
     {
-        timeRemaining++;
-        GameObject.Find("textTime").GetComponent<tk2dTextMesh>().text = timeRemaining.ToString();
+        timeElapsed++;
+        GameObject.Find("textTime").GetComponent<tk2dTextMesh>().text = timeElapsed.ToString();
     }
 
 
