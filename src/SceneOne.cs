@@ -1,6 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
-using DG.Tweening   ;
+using DG.Tweening;
 using UnityEngine;
 
 public class SceneOne : MonoBehaviour
