@@ -120,7 +120,7 @@ public class SceneOne : MonoBehaviour
             1,
             1, 1, 1);
 
-            StartCoroutine(wait_MeatBallOnGrill("mb-1"));
+            StartCoroutine(wait_Cook("mb-1"));
             // Only the first grill slot moves the hint on to ind[1]. The later slots leave the
             // hints as they are.
             ind[1].GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 1);
@@ -133,7 +133,7 @@ public class SceneOne : MonoBehaviour
             1,
             1, 1, 1);
 
-            StartCoroutine(wait_MeatBallOnGrill("mb-2"));
+            StartCoroutine(wait_Cook("mb-2"));
         }
 
         else if (
@@ -144,7 +144,7 @@ public class SceneOne : MonoBehaviour
             1,
             1, 1, 1);
 
-            StartCoroutine(wait_MeatBallOnGrill("mb-3"));
+            StartCoroutine(wait_Cook("mb-3"));
         }
     }
 
@@ -156,7 +156,7 @@ public class SceneOne : MonoBehaviour
     /// about 3.5 s after the press, while the shake has not yet started. Any object passed in needs
     /// a BoxCollider.
     /// </summary>
-    IEnumerator wait_MeatBallOnGrill(string Name)
+    IEnumerator wait_Cook(string Name)
     {
         yield return new WaitForSeconds(.5f);
         GameObject.Find("sound_cook").GetComponent<AudioSource>().Play();
@@ -166,9 +166,9 @@ public class SceneOne : MonoBehaviour
         // window competes with the tween for the position.
         GameObject.Find(Name).transform.DOShakePosition(3f, .03f, 5, 90, false).SetEase(Ease.Linear).SetDelay(2f);
         yield return new WaitForSeconds(2f);
-        // The collider starting disabled is what stops the player from picking up raw food. The
-        // shown code only ever turns it back off in waitForEanableCollider, which runs on the
-        // object it is given, 3 s later.
+        // The collider starting disabled is what stops the player from picking up raw food. Only
+        // waitToDisableCollider, which nothing starts, would turn it back off, 3 s after it is
+        // called on an object.
         GameObject.Find(Name).GetComponent<BoxCollider>().enabled = true;
     }
 
@@ -184,7 +184,7 @@ public class SceneOne : MonoBehaviour
             1,
             1, 1, 1);
 
-            StartCoroutine(wait_MeatBallOnGrill("cooking-pane-1"));
+            StartCoroutine(wait_Cook("cooking-pane-1"));
         }
         else if (
         GameObject.Find("cp-2").GetComponent<tk2dSprite>().color.a < 1 && PlayerPrefs.GetInt(GameManager.Instance.cookingPane2) == 1)
@@ -194,7 +194,7 @@ public class SceneOne : MonoBehaviour
             1,
             1, 1, 1);
 
-            StartCoroutine(wait_MeatBallOnGrill("cooking-pane-2"));
+            StartCoroutine(wait_Cook("cooking-pane-2"));
         }
         else if (
         GameObject.Find("cp-3").GetComponent<tk2dSprite>().color.a < 1 && PlayerPrefs.GetInt(GameManager.Instance.cookingPane3) == 1)
@@ -204,7 +204,7 @@ public class SceneOne : MonoBehaviour
              1,
              1, 1, 1);
 
-            StartCoroutine(wait_MeatBallOnGrill("cooking-pane-3"));
+            StartCoroutine(wait_Cook("cooking-pane-3"));
         }
         // These run after the slot search whether or not a slot was filled. A press with every
         // pane busy still hides ind[0] and lights ind[1].
@@ -222,7 +222,7 @@ public class SceneOne : MonoBehaviour
             1,
             1, 1, 1);
 
-            StartCoroutine(wait_MeatBallOnGrill("fry-pane-1"));
+            StartCoroutine(wait_Cook("fry-pane-1"));
         }
         else if (
         GameObject.Find("hd-2").GetComponent<tk2dSprite>().color.a < 1 && PlayerPrefs.GetInt(GameManager.Instance.fryPane2) == 1)
@@ -232,7 +232,7 @@ public class SceneOne : MonoBehaviour
             1,
             1, 1, 1);
 
-            StartCoroutine(wait_MeatBallOnGrill("fry-pane-2"));
+            StartCoroutine(wait_Cook("fry-pane-2"));
         }
         else if (
         GameObject.Find("hd-3").GetComponent<tk2dSprite>().color.a < 1 && PlayerPrefs.GetInt(GameManager.Instance.fryPane3) == 1)
@@ -242,7 +242,7 @@ public class SceneOne : MonoBehaviour
             1,
             1, 1, 1);
 
-            StartCoroutine(wait_MeatBallOnGrill("fry-pane-3"));
+            StartCoroutine(wait_Cook("fry-pane-3"));
         }
         ind[0].SetActive(false);
         ind[1].GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 1);
@@ -483,7 +483,7 @@ public class SceneOne : MonoBehaviour
     /// This turns the collider off 3 s after it is called. If a callback reuses an object before
     /// then, the pending coroutine still disables it.
     /// </summary>
-    IEnumerator waitForEanableCollider(GameObject other)
+    IEnumerator waitToDisableCollider(GameObject other)
     {
         yield return new WaitForSeconds(3f);
         other.GetComponent<BoxCollider>().enabled = false;
