@@ -25,7 +25,7 @@ public class CharacterManager : MonoBehaviour {
 	bool char2;
 	bool char3;
 	bool char4;
-	int minus;
+	int arrivalOverlap;
 	// Use this for initialization
 	void Start () {
 		print(GameManager.Instance.LevelName + " == level1");
@@ -34,31 +34,31 @@ public class CharacterManager : MonoBehaviour {
 		if (GameManager.Instance.LevelName == "level1") {
 			timerForCharacter = 35;
 			characterCounterlimit = 6;
-			minus=5;
+			arrivalOverlap=5;
 			print ("we are in level one start for setting values   characterlimit " + characterCounterlimit + "timer for Character " + timerForCharacter);
 		}else 
 		if (GameManager.Instance.LevelName == "level2") {
 			timerForCharacter = 35;
 			characterCounterlimit = 13;
-			minus  = 8;
+			arrivalOverlap  = 8;
 			print ("we are in level two start for setting values  characterlimit " + characterCounterlimit + "timer for Character " + timerForCharacter);
 		}else 
 		if (GameManager.Instance.LevelName == "level3") {
 			timerForCharacter = 35;
 			characterCounterlimit = 16;
-			minus = 12;
+			arrivalOverlap = 12;
 			print ("we are in level three start for setting values  characterlimit " + characterCounterlimit + "timer for Character " + timerForCharacter);
 		}else 
 		if (GameManager.Instance.LevelName == "level4") {
 			timerForCharacter = 35;
 			characterCounterlimit = 21;
-			minus = 12;
+			arrivalOverlap = 12;
 			print ("we are in level four start for setting values  characterlimit " + characterCounterlimit + "timer for Character " + timerForCharacter);
 		}else 
 		if(GameManager.Instance.LevelName == "level5"){
 			timerForCharacter = 35;
 			characterCounterlimit = 31;
-			minus = 12;
+			arrivalOverlap = 12;
 			print ("we are in level five start for setting values  characterlimit " + characterCounterlimit + "timer for Character " + timerForCharacter);
 		}
 		char1 = true;
@@ -67,9 +67,9 @@ public class CharacterManager : MonoBehaviour {
 		char4 = true;
 		InvokeRepeating ("resetValues",5.0f, 1.0f);
 		InvokeRepeating ("characterAnger",15.0f, 1.0f);
-		// New customers arrive every timerForCharacter − minus seconds. For level1 that is 35−5 =
-		// 30 s, and for level3 it is 35−12 = 23 s. The patience bar always lasts 35 s.
-		InvokeRepeating ("CharacterFeature", 2.0f, timerForCharacter - minus);
+		// New customers arrive every timerForCharacter − arrivalOverlap seconds. For level1 that
+		// is 35−5 = 30 s, and for level3 it is 35−12 = 23 s. The patience bar always lasts 35 s.
+		InvokeRepeating ("CharacterFeature", 2.0f, timerForCharacter - arrivalOverlap);
 		print (timerForCharacter + " charTimer");
 	}
 
