@@ -169,7 +169,7 @@ public class Drag : MonoBehaviour
                                             // Alpha 0 marks a consumed item or a filled slot. Once
                                             // the item is hidden, later slots cannot match, so one
                                             // item fills at most one slot.
-                                            if (gameObject.gameObject.transform.GetChild(0).GetComponent<tk2dSprite>().color.a > 0)
+                                            if (gameObject.transform.GetChild(0).GetComponent<tk2dSprite>().color.a > 0)
                                             {
                                                 if (GameObject.Find("character-1").transform.GetChild(2).transform.GetChild(i).GetComponent<tk2dSprite>().color.a > 0)
                                                 {
@@ -215,7 +215,7 @@ public class Drag : MonoBehaviour
                                     {
                                         if (GameObject.Find("character-2").transform.GetChild(2).transform.GetChild(i).GetComponent<tk2dSprite>().CurrentSprite.name == gameObject.transform.GetChild(0).GetComponent<tk2dSprite>().CurrentSprite.name)
                                         {
-                                            if (gameObject.gameObject.transform.GetChild(0).GetComponent<tk2dSprite>().color.a > 0)
+                                            if (gameObject.transform.GetChild(0).GetComponent<tk2dSprite>().color.a > 0)
                                             {
                                                 if (GameObject.Find("character-2").transform.GetChild(2).transform.GetChild(i).GetComponent<tk2dSprite>().color.a > 0)
                                                 {
@@ -256,7 +256,7 @@ public class Drag : MonoBehaviour
                                     {
                                         if (GameObject.Find("character-3").transform.GetChild(2).transform.GetChild(i).GetComponent<tk2dSprite>().CurrentSprite.name == gameObject.transform.GetChild(0).GetComponent<tk2dSprite>().CurrentSprite.name)
                                         {
-                                            if (gameObject.gameObject.transform.GetChild(0).GetComponent<tk2dSprite>().color.a > 0)
+                                            if (gameObject.transform.GetChild(0).GetComponent<tk2dSprite>().color.a > 0)
                                             {
                                                 if (GameObject.Find("character-3").transform.GetChild(2).transform.GetChild(i).GetComponent<tk2dSprite>().color.a > 0)
                                                 {
@@ -301,7 +301,7 @@ public class Drag : MonoBehaviour
                                     {
                                         if (GameObject.Find("character-4").transform.GetChild(2).transform.GetChild(i).GetComponent<tk2dSprite>().CurrentSprite.name == gameObject.transform.GetChild(0).GetComponent<tk2dSprite>().CurrentSprite.name)
                                         {
-                                            if (gameObject.gameObject.transform.GetChild(0).GetComponent<tk2dSprite>().color.a > 0)
+                                            if (gameObject.transform.GetChild(0).GetComponent<tk2dSprite>().color.a > 0)
                                             {
                                                 if (GameObject.Find("character-4").transform.GetChild(2).transform.GetChild(i).GetComponent<tk2dSprite>().color.a > 0)
                                                 {
