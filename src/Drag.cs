@@ -45,7 +45,7 @@ public class Drag : MonoBehaviour
         gameObject.name == "cup-1" || gameObject.name == "drink-2" || gameObject.name == "drink-1" ||
         gameObject.name == "p-fry-1" || gameObject.name == "p-fry-2" || gameObject.name == "p-fry-3" ||
         gameObject.name == "p-hotdog-2" || gameObject.name == "p-hotdog-1"
-        || gameObject.name == "p-hotdog-2" || gameObject.name == "p-hotdog-3")
+        || gameObject.name == "p-hotdog-3")
         {
             print(" In char -1");
             GameObject.Find("sound_plat").GetComponent<AudioSource>().Play();
@@ -149,7 +149,7 @@ public class Drag : MonoBehaviour
                             gameObject.name == "cup-1" || gameObject.name == "drink-2" || gameObject.name == "drink-1" ||
                             gameObject.name == "p-fry-1" || gameObject.name == "p-fry-2" || gameObject.name == "p-fry-3" ||
                             gameObject.name == "p-hotdog-2" || gameObject.name == "p-hotdog-1"
-                            || gameObject.name == "p-hotdog-2" || gameObject.name == "p-hotdog-3")
+                            || gameObject.name == "p-hotdog-3")
                         {
                             // The customer is tested on localPosition, with the bounds included.
                             // The order is only served while that customer stands in the same x
@@ -205,7 +205,7 @@ public class Drag : MonoBehaviour
                             gameObject.name == "cup-1" || gameObject.name == "drink-2" || gameObject.name == "drink-1" ||
                             gameObject.name == "p-fry-1" || gameObject.name == "p-fry-2" || gameObject.name == "p-fry-3" ||
                             gameObject.name == "p-hotdog-2" || gameObject.name == "p-hotdog-1"
-                            || gameObject.name == "p-hotdog-2" || gameObject.name == "p-hotdog-3")
+                            || gameObject.name == "p-hotdog-3")
                         {
                             if (GameObject.Find("character-2").transform.localPosition.x >= 0.31f)
                             {
@@ -246,7 +246,7 @@ public class Drag : MonoBehaviour
                             gameObject.name == "cup-1" || gameObject.name == "drink-2" || gameObject.name == "drink-1" ||
                             gameObject.name == "p-fry-1" || gameObject.name == "p-fry-2" || gameObject.name == "p-fry-3" ||
                             gameObject.name == "p-hotdog-2" || gameObject.name == "p-hotdog-1"
-                            || gameObject.name == "p-hotdog-2" || gameObject.name == "p-hotdog-3")
+                            || gameObject.name == "p-hotdog-3")
                         {
                             if (GameObject.Find("character-3").transform.localPosition.x >= -1.6f)
                             {
@@ -289,7 +289,7 @@ public class Drag : MonoBehaviour
                             gameObject.name == "cup-1" || gameObject.name == "drink-2" || gameObject.name == "drink-1" ||
                             gameObject.name == "p-fry-1" || gameObject.name == "p-fry-2" || gameObject.name == "p-fry-3" ||
                             gameObject.name == "p-hotdog-2" || gameObject.name == "p-hotdog-1"
-                            || gameObject.name == "p-hotdog-2" || gameObject.name == "p-hotdog-3")
+                            || gameObject.name == "p-hotdog-3")
                         {
                             // Customers are found by name on every drag frame, so renaming
                             // "character-1" to "character-4" breaks serving.
